@@ -1,0 +1,17 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Canvas : MonoBehaviour
+{
+	public Canvas()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+}
