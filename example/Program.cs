@@ -140,7 +140,7 @@ public static class Program
 		else if (line == "esc") Frame (false, false, true);
 		else if (words.Length == 2 && words[0] == "wait" && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
 			for (int frame = 0; frame < seconds * 10; frame++) Frame (false, false, false);
-		else if (words.Length >= 2 && words.Length <= 4 && Find (words[0]) != null && Send (Find (words[0]), words)) Frame (false, false, false);
+		else if (words.Length >= 2 && words.Length <= 4 && Find (words[0]) is GameObject target && Send (target, words)) Frame (false, false, false);
 		else Console.WriteLine ("Can't use: " + line);
 	}
 
@@ -149,9 +149,11 @@ public static class Program
 	{
 		object value = null;
 		if (words.Length > 2) value = new GameObject (words[2]) { tag = words[2] }.AddComponent<Collider> ();
-		float speed = 0;
-		if (words.Length > 3 && !float.TryParse (words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out speed)) return false;
-		if (words.Length > 3) value = new Collision { gameObject = ((Collider)value).gameObject, relativeVelocity = new Vector3 (speed, 0, 0) };
+		if (words.Length > 3)
+		{
+			if (!float.TryParse (words[3], NumberStyles.Float, CultureInfo.InvariantCulture, out float speed)) return false;
+			value = new Collision { gameObject = ((Collider)value).gameObject, relativeVelocity = new Vector3 (speed, 0, 0) };
+		}
 		try
 		{
 			return target.SendMessage (words[1], value);
