@@ -81,8 +81,9 @@ public class PlayerA : MonoBehaviour
 			{
 				PlayerCuerpo.GetComponent<PlayerCuerpoS> ().Fase4 ();
 				GetComponent<AudioSource> ().PlayOneShot (Jump2, 1);
-				// Applied in a single frame because Estado becomes 5 right after.
-				GetComponent<Rigidbody> ().AddForce(transform.right * -800000 * Time.deltaTime);
+				// Applied in a single frame because Estado becomes 5 right after, so scaled by the
+				// physics step, not the frame's length, to push the same at any frame rate.
+				GetComponent<Rigidbody> ().AddForce(transform.right * -800000 * Time.fixedDeltaTime);
 				Estado=5;
 			}
 		}

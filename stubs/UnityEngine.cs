@@ -13,7 +13,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime;
+		public static float time, deltaTime, fixedDeltaTime = 0.02f;
 	}
 
 	public static class Input

@@ -103,7 +103,7 @@ public class GameTests
 		float run = player.velocity.x;
 		Assert.Contains ("Player: sound Jump2 at 1", Play ("tap"));
 		Assert.True (cuerpo.GetBool ("Fase4"));
-		Assert.True (player.velocity.x < run);
+		Assert.Equal (run - 800000 * Time.fixedDeltaTime, player.velocity.x);
 		run = player.velocity.x;
 		Play ("tap", "tap");
 		Assert.Equal (run, player.velocity.x);
