@@ -29,12 +29,11 @@ public class Detec : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider Coll)
 	{
-		bool yn = true;
 		if (Coll.gameObject.tag=="Ball")
 		{
-			if (Izq==yn) Portero.GetComponent<Portero> ().Izq=true;
-			if (Der==yn) Portero.GetComponent<Portero> ().Der=true;
-			if (Up==yn) Portero.GetComponent<Portero> ().Up=true;
+			if (Izq) Portero.GetComponent<Portero> ().Izq=true;
+			if (Der) Portero.GetComponent<Portero> ().Der=true;
+			if (Up) Portero.GetComponent<Portero> ().Up=true;
 
 		}
 

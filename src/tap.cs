@@ -19,9 +19,8 @@ public class tap : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool yn = true;
 		if (Input.GetKeyDown(KeyCode.Escape)) Application.Quit();
-		if (PuedoTap==yn && Input.GetMouseButtonDown(0)) Application.LoadLevel("Tutorial");
+		if (PuedoTap && Input.GetMouseButtonDown(0)) Application.LoadLevel("Tutorial");
 	}
 
 	/// <summary>
