@@ -38,7 +38,7 @@ public class PlayerA : MonoBehaviour
 	public virtual void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape)) Application.LoadLevel("Menu");
-		if (!(Chocado))
+		if (!Chocado)
 		{
 			if ( Input.GetMouseButtonDown(0))
 			{
